@@ -380,7 +380,7 @@ namespace OfficeConnect
 
         if (resultType == ResultType.Completed)
         {
-          var closeDocumentAfterStore = _appSettings.CloseDocumentAfterStore.Value == PromptBehavior.DontAsk ||
+          var closeDocumentAfterStore = _appSettings.CloseDocumentAfterStore.Value == PromptBehavior.Always ||
               _appSettings.CloseDocumentAfterStore.Value == PromptBehavior.Ask &&
               MessageBox.Show(Properties.Resources.OC_Prompt_CloseDocumentAfterStoring, Properties.Resources.OC_Prompt_Title_CloseDocumentAfterStoring,
                   MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
@@ -445,7 +445,7 @@ namespace OfficeConnect
         // Save Prompt anzeigen
         result = MessageBox.Show(Properties.Resources.OC_Prompt_SaveChanges, Properties.Resources.OC_Prompt_Title_SaveChanges, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
       }
-      else if (_appSettings.AutoSaveDocument.Value == PromptBehavior.DontAsk)
+      else if (_appSettings.AutoSaveDocument.Value == PromptBehavior.Always)
       {
         result = DialogResult.Yes;
       }
@@ -780,6 +780,27 @@ namespace OfficeConnect
       else if (VisioApp != null)
         return Visio.VisFixedFormatTypes.visFixedFormatPDF;
       throw new Exception(Properties.Resources.OC_Error_UnsupportedOfficeApplication);
+    }
+
+    /// <summary>
+    /// Reads IndexFieldBookmarkMapping, index field and bookmark name pairs such as
+    /// "COMPANY=Company;SUBJECT=Subject", and returns each mapped field with the text of its
+    /// bookmark in the active Word document; a bookmark the document lacks is skipped.
+    /// </summary>
+    private MetadataCollection GetMedataDataFromBookmarks()
+    {
+      var metadataCollection = new MetadataCollection();
+      var bookmarks = WordApp.ActiveDocument.Bookmarks;
+      foreach (var mapping in ((string)_appSettings.IndexFieldBookmarkMapping).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+      {
+        var fieldAndBookmark = mapping.Split('=');
+        object bookmarkName = fieldAndBookmark.Last().Trim();
+        if (bookmarks.Exists((string)bookmarkName))
+        {
+          metadataCollection.Add(new Metadata() { FieldName = fieldAndBookmark[0].Trim(), FieldValue = bookmarks.get_Item(ref bookmarkName).Range.Text });
+        }
+      }
+      return metadataCollection;
     }
 
     private ADXRibbonItem GetRibbonItem(string id, string caption)

@@ -389,9 +389,9 @@ namespace OfficeConnect
             switch (result)
             {
                 case DialogResult.Cancel:
-                    return ResultType.Cancel;
+                    return ResultType.Canceled;
                 case DialogResult.OK:
-                    return ResultType.Success;
+                    return ResultType.Completed;
                 // Abort maps to Error, and results other than Cancel, OK and Abort map to Unknown.
                 case DialogResult.Abort:
                     return ResultType.Error;

@@ -73,9 +73,9 @@ namespace WebInfusion
                 DocId = 0, 
                 Fields = new Dictionary<string, StoreViewField> 
                 {
-                    { "COMPANY", new StoreViewField { FieldName = "COMPANY", Item = "Demo Test", ItemElementName = ItemChoiceType.string1, OverrideValue = true } },
-                    { "SUBJECT", new StoreViewField { FieldName = "SUBJECT", Item = "Betrifft den TEST", ItemElementName = ItemChoiceType.string1 } },
-                    { "DATE", new StoreViewField { FieldName = "DATE", Item = "4/13/1982", ItemElementName = ItemChoiceType.date1 } },
+                    { "COMPANY", new StoreViewField { FieldName = "COMPANY", Item = "Demo Test", ItemElementName = ItemChoiceType.String, OverrideValue = true } },
+                    { "SUBJECT", new StoreViewField { FieldName = "SUBJECT", Item = "Betrifft den TEST", ItemElementName = ItemChoiceType.String } },
+                    { "DATE", new StoreViewField { FieldName = "DATE", Item = "4/13/1982", ItemElementName = ItemChoiceType.Date } },
                 },
             };
 

@@ -1,0 +1,7 @@
+namespace Telmevio.Docuware
+{
+    public enum DialogType
+    {
+        StoreDialog
+    }
+}
