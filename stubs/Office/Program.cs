@@ -2,6 +2,7 @@
 // add-in module through the Add-in Express stand-in, prints its ribbon and clicks its controls.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
@@ -18,6 +19,13 @@ namespace OfficeHost
             {
                 Console.WriteLine("Usage: OfficeHost.exe <OfficeConnect.dll> <word|excel|powerpoint|visio> <document> [click <caption> | select <caption> <index> | edit]...");
                 return 1;
+            }
+            // As Office does through Add-in Express, the add-in runs with its own configuration file.
+            var addinConfiguration = Path.GetFullPath(args[0] + ".config");
+            if (File.Exists(addinConfiguration) && AppDomain.CurrentDomain.SetupInformation.ConfigurationFile != addinConfiguration)
+            {
+                var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = addinConfiguration };
+                return AppDomain.CreateDomain("OfficeConnect", null, setup).ExecuteAssembly(Assembly.GetExecutingAssembly().Location, args);
             }
             var moduleType = Assembly.LoadFrom(args[0]).GetTypes()
                 .First(type => type.GetCustomAttribute<ProgIdAttribute>()?.Value == "OfficeConnect.AddinModule");
