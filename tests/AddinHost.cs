@@ -5,25 +5,23 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AddinExpress.MSO;
 using OfficeConnect;
 
 /// <summary>
 /// Starts the add-in as its host does, behind the licence check, from default settings; on
-/// Dispose it shuts nothing down but puts back the user settings files and folders it changed.
+/// Dispose it puts back the user settings it changed.
 /// </summary>
 internal sealed class AddinHost : IDisposable
 {
-    private static readonly string LocalData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-    private readonly string[] _folders = Directory.GetDirectories(LocalData);
-    private readonly Dictionary<string, string> _settingsFiles = Directory.GetFiles(LocalData, "user.config", SearchOption.AllDirectories).ToDictionary(file => file, File.ReadAllText);
+    private readonly UserSettingsFiles _settingsFiles = new UserSettingsFiles();
 
-    public AddinHost(object application = null, string hostName = "Word")
+    public AddinHost(object application = null)
     {
         Settings.Reset();
         if (application != null)
         {
-            Module = new AddinModule();
-            Module.Connect(application, hostName, "16.0");
+            Restart(application);
         }
     }
 
@@ -36,13 +34,12 @@ internal sealed class AddinHost : IDisposable
         .GetType("OfficeConnect.Properties.Settings").GetProperty("Default").GetValue(null);
 
     /// <summary>
-    /// A new module in the same host, as at Office's next start.
+    /// A new module in the Word host, as at Office's next start.
     /// </summary>
-    public AddinModule Restart(object application, string hostName = "Word")
+    public void Restart(object application)
     {
         Module = new AddinModule();
-        Module.Connect(application, hostName, "16.0");
-        return Module;
+        Module.Connect(application, "Word", "16.0");
     }
 
     public T Control<T>(string name)
@@ -51,8 +48,16 @@ internal sealed class AddinHost : IDisposable
     }
 
     /// <summary>
+    /// Clicks the ribbon control; the forms it shows go to the handlers as in WithDialogs.
+    /// </summary>
+    public List<Form> Click(string name, params Action<Form>[] handlers)
+    {
+        return WithDialogs(() => Control<ADXRibbonCustomControl>(name).Click(), handlers);
+    }
+
+    /// <summary>
     /// Runs the action; each form it shows (dialogs and message boxes) goes, in order, to the
-    /// next handler, or is closed when no handler is left. Returns the forms seen.
+    /// next handler, or is cancelled when no handler is left. Returns the forms seen.
     /// </summary>
     public static List<Form> WithDialogs(Action action, params Action<Form>[] handlers)
     {
@@ -64,7 +69,10 @@ internal sealed class AddinHost : IDisposable
                 foreach (var form in Application.OpenForms.Cast<Form>().Where(form => form.Visible && !seen.Contains(form)).ToList())
                 {
                     seen.Add(form);
-                    (seen.Count <= handlers.Length ? handlers[seen.Count - 1] : Answer(DialogResult.Cancel))(form);
+                    var handler = seen.Count <= handlers.Length ? handlers[seen.Count - 1] : Answer(DialogResult.Cancel);
+                    // Off the tick: Mono raises no tick while one runs, so a message box that the
+                    // handler brings up would never be handled.
+                    form.BeginInvoke(new Action(() => handler(form)));
                 }
             };
             timer.Start();
@@ -79,6 +87,27 @@ internal sealed class AddinHost : IDisposable
     }
 
     /// <summary>
+    /// A handler that fills the settings dialog for the hosted DocuWare replacement and saves it.
+    /// </summary>
+    public static Action<Form> SaveSettings(string password = "secret")
+    {
+        return dialog =>
+        {
+            Find<TextBox>(dialog, "txtDocuwareServer").Text = HostedServerTests.ServerUrl;
+            Find<TextBox>(dialog, "txtDocuwareOrganization").Text = "Demo";
+            Find<CheckBox>(dialog, "checkWindowsAuthentication").Checked = false;
+            Find<TextBox>(dialog, "txtUsername").Text = "user";
+            Find<TextBox>(dialog, "txtPassword").Text = password;
+            Find<Button>(dialog, "btnSave").PerformClick();
+        };
+    }
+
+    public static T Find<T>(Form form, string name) where T : Control
+    {
+        return (T)form.Controls.Find(name, true)[0];
+    }
+
+    /// <summary>
     /// The text of a message box (Mono keeps it in a field of its message box form).
     /// </summary>
     public static string MessageText(Form form)
@@ -89,9 +118,26 @@ internal sealed class AddinHost : IDisposable
     public void Dispose()
     {
         Module?.Dispose();
+        _settingsFiles.Dispose();
+        Settings.Reload();
+    }
+}
+
+/// <summary>
+/// On Dispose, puts back every user.config under the local application data (where Mono keeps
+/// user settings) and removes the folders made there since.
+/// </summary>
+internal sealed class UserSettingsFiles : IDisposable
+{
+    private static readonly string LocalData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+    private readonly string[] _folders = Directory.GetDirectories(LocalData);
+    private readonly Dictionary<string, string> _files = Directory.GetFiles(LocalData, "user.config", SearchOption.AllDirectories).ToDictionary(file => file, File.ReadAllText);
+
+    public void Dispose()
+    {
         foreach (var file in Directory.GetFiles(LocalData, "user.config", SearchOption.AllDirectories))
         {
-            if (_settingsFiles.TryGetValue(file, out var text))
+            if (_files.TryGetValue(file, out var text))
             {
                 File.WriteAllText(file, text);
             }
@@ -104,6 +150,27 @@ internal sealed class AddinHost : IDisposable
         {
             Directory.Delete(folder, true);
         }
-        Settings.Reload();
+    }
+}
+
+/// <summary>
+/// Tests against the DocuWare server replacement, hosted here with a new data folder.
+/// </summary>
+public abstract class HostedServerTests : IDisposable
+{
+    public const string ServerUrl = "http://127.0.0.1:5081";
+    protected readonly string DataFolder = Path.Combine(Path.GetTempPath(), "OfficeConnectTests" + Guid.NewGuid().ToString("N"));
+    private readonly DocuwareServer.Server _server;
+
+    protected HostedServerTests()
+    {
+        _server = new DocuwareServer.Server(ServerUrl + "/", DataFolder);
+        _server.Start();
+    }
+
+    public virtual void Dispose()
+    {
+        _server.Dispose();
+        Directory.Delete(DataFolder, true);
     }
 }

@@ -37,7 +37,7 @@ public class AddinTests
         using (var host = new AddinHost(new Word.Application("new.docx")))
         {
             var licenceShown = true;
-            var dialogs = AddinHost.WithDialogs(() => host.Control<ADXRibbonButton>("adxRibbonButtonHelp").Click(), form =>
+            var dialogs = host.Click("adxRibbonButtonHelp", form =>
             {
                 licenceShown = form.Controls["labelLicense"].Visible;
                 form.Close();

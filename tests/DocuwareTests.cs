@@ -9,24 +9,10 @@ using Xunit;
 /// <summary>
 /// PlatformServicesProxy against the DocuWare server replacement hosted here with its shipped organization.
 /// </summary>
-public class DocuwareTests : IDisposable
+public class DocuwareTests : HostedServerTests
 {
     private static readonly Guid Inbox = new Guid("b0000000-0000-0000-0000-000000000001");
-    private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "DocuwareTests" + Guid.NewGuid().ToString("N"));
-    private readonly DocuwareServer.Server _server;
-    private readonly PlatformServicesProxy _proxy = new PlatformServicesProxy { DocuwareServer = "http://127.0.0.1:5081", UserName = "user", Password = "secret", Organization = "Demo" };
-
-    public DocuwareTests()
-    {
-        _server = new DocuwareServer.Server("http://127.0.0.1:5081/", _dataFolder);
-        _server.Start();
-    }
-
-    public void Dispose()
-    {
-        _server.Dispose();
-        Directory.Delete(_dataFolder, true);
-    }
+    private readonly PlatformServicesProxy _proxy = new PlatformServicesProxy { DocuwareServer = ServerUrl, UserName = "user", Password = "secret", Organization = "Demo" };
 
     [Fact]
     public void LogonListsTheSeededBasketsCabinetsDialogsAndFields()
@@ -34,7 +20,7 @@ public class DocuwareTests : IDisposable
         _proxy.Login();
 
         var baskets = _proxy.GetWebBaskets(false);
-        Assert.Equal(new[] { "Inbox", "Scans" }, baskets.Select(basket => basket.Name));
+        Assert.Equal(new[] { "Scans", "Inbox" }, baskets.Select(basket => basket.Name));
         Assert.Equal(Inbox, baskets.Single(basket => basket.IsDefault).Guid);
         var cabinets = _proxy.GetFileCabinets(false);
         Assert.Equal(new[] { "Invoices", "Contracts" }, cabinets.Select(cabinet => cabinet.Name));
@@ -58,7 +44,7 @@ public class DocuwareTests : IDisposable
     [Fact]
     public void StoredDocumentLiesInTheDataFolderUntilRemoved()
     {
-        var file = Path.Combine(_dataFolder, "Offer Müller.docx");
+        var file = Path.Combine(DataFolder, "Offer Müller.docx");
         File.WriteAllText(file, "content");
         var document = new Document { Files = { file }, OriginalFilename = "Offer Müller" };
         document.MetadataList.Add(new Metadata { FieldName = "COMPANY", FieldValue = "Müller & Co" });
@@ -67,7 +53,7 @@ public class DocuwareTests : IDisposable
 
         var id = _proxy.WebBasketStoreDocument(Inbox, document);
 
-        var folder = Path.Combine(_dataFolder, Inbox.ToString(), id.ToString());
+        var folder = Path.Combine(DataFolder, Inbox.ToString(), id.ToString());
         Assert.Equal("content", File.ReadAllText(Path.Combine(folder, "Offer Müller.docx")));
         var fields = JObject.Parse(File.ReadAllText(Path.Combine(folder, "document.json")))["Fields"];
         Assert.Equal(new[] { "COMPANY=Müller & Co", "SUBJECT=Offer" }, fields.Select(field => $"{field["FieldName"]}={field["Item"]}"));

@@ -12,23 +12,9 @@ public class SettingsTests
 {
     private const string PolicyKey = @"SOFTWARE\TelmeVio\OfficeConnect";
 
-    private static T Find<T>(Form form, string name) where T : Control
-    {
-        return (T)form.Controls.Find(name, true)[0];
-    }
-
     private static void OpenSettings(AddinHost host, params Action<Form>[] handlers)
     {
-        AddinHost.WithDialogs(() => host.Control<ADXRibbonButton>("adxRibbonButtonSettings").Click(), handlers);
-    }
-
-    /// <summary>
-    /// Runs the handler after the current timer tick: Mono does not raise a busy timer again, so a
-    /// message box shown inside the tick would never be answered.
-    /// </summary>
-    private static Action<Form> Later(Action<Form> handler)
-    {
-        return form => form.BeginInvoke(new Action(() => handler(form)));
+        host.Click("adxRibbonButtonSettings", handlers);
     }
 
     [Fact]
@@ -36,17 +22,17 @@ public class SettingsTests
     {
         using (var host = new AddinHost(new Word.Application("new.docx")))
         {
-            OpenSettings(host, Later(form =>
+            OpenSettings(host, form =>
             {
-                Find<TextBox>(form, "txtDocuwareServer").Text = "http://127.0.0.1:5081";
-                Find<TextBox>(form, "txtDocuwareOrganization").Text = "Demo";
-                Find<CheckBox>(form, "checkWindowsAuthentication").Checked = false;
-                Find<TextBox>(form, "txtUsername").Text = "user";
-                Find<TextBox>(form, "txtPassword").Text = "secret";
-                Find<CheckBox>(form, "checkSaveCopy").Checked = false;
-                Find<ComboBox>(form, "comboDefaultStoreFormat").SelectedIndex = 1;
-                Find<Button>(form, "btnSave").PerformClick();
-            }), AddinHost.Answer(DialogResult.OK));
+                AddinHost.Find<TextBox>(form, "txtDocuwareServer").Text = "http://127.0.0.1:5081";
+                AddinHost.Find<TextBox>(form, "txtDocuwareOrganization").Text = "Demo";
+                AddinHost.Find<CheckBox>(form, "checkWindowsAuthentication").Checked = false;
+                AddinHost.Find<TextBox>(form, "txtUsername").Text = "user";
+                AddinHost.Find<TextBox>(form, "txtPassword").Text = "secret";
+                AddinHost.Find<CheckBox>(form, "checkSaveCopy").Checked = false;
+                AddinHost.Find<ComboBox>(form, "comboDefaultStoreFormat").SelectedIndex = 1;
+                AddinHost.Find<Button>(form, "btnSave").PerformClick();
+            }, AddinHost.Answer(DialogResult.OK));
 
             var proxy = host.Control<object>("_dms");
             Assert.Equal("http://127.0.0.1:5081", proxy.GetType().GetProperty("DocuwareServer").GetValue(proxy));
@@ -69,16 +55,16 @@ public class SettingsTests
         {
             string message = null;
             var stayedOpen = false;
-            OpenSettings(host, Later(form =>
+            OpenSettings(host, form =>
             {
-                Find<TextBox>(form, "txtDocuwareOrganization").Text = "Demo";
-                Find<Button>(form, "btnSave").PerformClick();
+                AddinHost.Find<TextBox>(form, "txtDocuwareOrganization").Text = "Demo";
+                AddinHost.Find<Button>(form, "btnSave").PerformClick();
                 form.BeginInvoke(new Action(() =>
                 {
                     stayedOpen = form.Visible;
                     form.DialogResult = DialogResult.Cancel;
                 }));
-            }), form =>
+            }, form =>
             {
                 message = AddinHost.MessageText(form);
                 form.DialogResult = DialogResult.OK;
@@ -109,7 +95,7 @@ public class SettingsTests
                 var controlEnabled = true;
                 OpenSettings(host, form =>
                 {
-                    controlEnabled = Find<Control>(form, controlName).Enabled;
+                    controlEnabled = AddinHost.Find<Control>(form, controlName).Enabled;
                     form.DialogResult = DialogResult.Cancel;
                 });
 

@@ -18,25 +18,20 @@ using Word = Microsoft.Office.Interop.Word;
 /// Storing the active document (the store buttons) into a web basket of the DocuWare server
 /// replacement hosted here, logged in through the settings dialog.
 /// </summary>
-public class StoreTests : IDisposable
+public class StoreTests : HostedServerTests
 {
     private static readonly string Personal = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-    private readonly string _folder = Path.Combine(Path.GetTempPath(), "StoreTests" + Guid.NewGuid().ToString("N"));
     private readonly string _inbox;
     private readonly string[] _personalFiles = Directory.GetFiles(Personal, "OfficeConnect *");
-    private readonly DocuwareServer.Server _server;
 
     public StoreTests()
     {
-        _inbox = Path.Combine(_folder, "data", "b0000000-0000-0000-0000-000000000001");
-        _server = new DocuwareServer.Server("http://127.0.0.1:5081/", Path.Combine(_folder, "data"));
-        _server.Start();
+        _inbox = Path.Combine(DataFolder, "b0000000-0000-0000-0000-000000000001");
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        _server.Dispose();
-        Directory.Delete(_folder, true);
+        base.Dispose();
         foreach (var file in Directory.GetFiles(Personal, "OfficeConnect *").Except(_personalFiles))
         {
             File.Delete(file);
@@ -49,7 +44,7 @@ public class StoreTests : IDisposable
         var path = Document("Offer.docx", "Offer text");
         using (var host = new AddinHost(new Word.Application(path)))
         {
-            Store(host, StoreFormat.Native, FillSettings);
+            Store(host, StoreFormat.Native, AddinHost.SaveSettings());
 
             var stored = Directory.GetDirectories(_inbox).Single();
             Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(Path.Combine(stored, "Offer.docx")));
@@ -60,11 +55,11 @@ public class StoreTests : IDisposable
     [Fact]
     public void ANewWorkbookStoredAsPdfWithoutACopyArrivesAsPdfAndItsTemporaryFileIsGone()
     {
-        using (var host = new AddinHost(new Excel.Application(Path.Combine(_folder, "Book1"))))
+        using (var host = new AddinHost(new Excel.Application(Path.Combine(DataFolder, "Book1"))))
         {
             new ApplicationSettings { SaveCopyInMyDocuments = false };
 
-            Store(host, StoreFormat.Pdf, FillSettings);
+            Store(host, StoreFormat.Pdf, AddinHost.SaveSettings());
 
             var file = Directory.GetFiles(Directory.GetDirectories(_inbox).Single(), "OfficeConnect *.pdf").Single();
             Assert.StartsWith("%PDF", File.ReadAllText(file));
@@ -82,7 +77,7 @@ public class StoreTests : IDisposable
             new ApplicationSettings { AutoSaveDocument = PromptBehavior.Never, CloseDocumentAfterStore = PromptBehavior.Always };
             application.ActiveDocument.MarkChanged();
 
-            Store(host, StoreFormat.Native, FillSettings);
+            Store(host, StoreFormat.Native, AddinHost.SaveSettings());
 
             Assert.False(application.ActiveDocument.IsSaved);
             Assert.True(application.ActiveDocument.IsClosed);
@@ -99,7 +94,7 @@ public class StoreTests : IDisposable
         {
             new ApplicationSettings { IndexFieldBookmarkMapping = "COMPANY=Company; SUBJECT=Subject;CONTRACT_DATE=Date" };
 
-            Store(host, StoreFormat.Native, FillSettings);
+            Store(host, StoreFormat.Native, AddinHost.SaveSettings());
 
             var fields = JObject.Parse(File.ReadAllText(Path.Combine(Directory.GetDirectories(_inbox).Single(), "document.json")))["Fields"];
             Assert.Equal(new[] { "COMPANY=Müller & Co", "SUBJECT=Lease" }, fields.Select(field => $"{field["FieldName"]}={field["Item"]}"));
@@ -112,7 +107,7 @@ public class StoreTests : IDisposable
         var path = Document("Offer.docx", "Offer text");
         using (var host = new AddinHost(new Word.Application(path)))
         {
-            AddinHost.WithDialogs(() => host.Control<ADXRibbonButton>("adxRibbonButtonLogin").Click(), FillSettings);
+            host.Click("adxRibbonButtonLogin", AddinHost.SaveSettings());
             host.Control<ADXRibbonDropDown>("adxRibbonDropDownFileCabinets").SelectedItemIndex = 2;
             string arguments = null;
             var storedMeanwhile = false;
@@ -165,22 +160,12 @@ public class StoreTests : IDisposable
         AddinHost.WithDialogs(() => button.Click(), handlers);
     }
 
-    private static void FillSettings(Form dialog)
-    {
-        dialog.Controls.Find("txtDocuwareServer", true)[0].Text = "http://127.0.0.1:5081";
-        dialog.Controls.Find("txtDocuwareOrganization", true)[0].Text = "Demo";
-        ((CheckBox)dialog.Controls.Find("checkWindowsAuthentication", true)[0]).Checked = false;
-        dialog.Controls.Find("txtUsername", true)[0].Text = "user";
-        dialog.Controls.Find("txtPassword", true)[0].Text = "secret";
-        ((Button)dialog.Controls.Find("btnSave", true)[0]).PerformClick();
-    }
-
     /// <summary>
     /// A saved .docx whose word/document.xml body holds the given WordprocessingML.
     /// </summary>
     private string Document(string name, string body)
     {
-        var path = Path.Combine(_folder, name);
+        var path = Path.Combine(DataFolder, name);
         using (var archive = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
         using (var writer = new StreamWriter(archive.CreateEntry("word/document.xml").Open()))
         {

@@ -17,42 +17,19 @@ public class WebInfusionTests
     public void ShowReportsWhatThePageDid(bool stored, ResultType expected)
     {
         // Closing saves the window place in the user settings and showing creates the browser
-        // data folder: new folders and settings files are removed, changed settings restored.
-        var localData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-        var folders = Directory.GetDirectories(localData);
-        var settings = Directory.GetFiles(localData, "user.config", SearchOption.AllDirectories).ToDictionary(file => file, File.ReadAllText);
-        try
+        // data folder: both are put back.
+        using (new UserSettingsFiles())
+        using (var dialog = new StoreViewDialog(7))
         {
-            using (var dialog = new StoreViewDialog(7))
+            dialog.Shown += (sender, e) =>
             {
-                dialog.Shown += (sender, e) =>
+                if (stored)
                 {
-                    if (stored)
-                    {
-                        dialog.StoreCompleted(JObject.Parse("{storeResult:{sourceDocId:7},resultDocumentInfo:{docId:12}}"));
-                    }
-                    dialog.Completed();
-                };
-                Assert.Equal(expected, dialog.Show("http://127.0.0.1:5080/DocuWare/Platform/WebClient/"));
-            }
-        }
-        finally
-        {
-            foreach (var file in Directory.GetFiles(localData, "user.config", SearchOption.AllDirectories))
-            {
-                if (settings.TryGetValue(file, out var text))
-                {
-                    File.WriteAllText(file, text);
+                    dialog.StoreCompleted(JObject.Parse("{storeResult:{sourceDocId:7},resultDocumentInfo:{docId:12}}"));
                 }
-                else
-                {
-                    File.Delete(file);
-                }
-            }
-            foreach (var folder in Directory.GetDirectories(localData).Except(folders))
-            {
-                Directory.Delete(folder, true);
-            }
+                dialog.Completed();
+            };
+            Assert.Equal(expected, dialog.Show("http://127.0.0.1:5080/DocuWare/Platform/WebClient/"));
         }
     }
 
