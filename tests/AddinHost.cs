@@ -22,6 +22,9 @@ internal sealed class AddinHost : IDisposable
         if (application != null)
         {
             Restart(application);
+            // Under Mono the module's first save of new settings empties the string ones (the
+            // add-in's reset fallback mends that at its first read): tests start from defaults.
+            Settings.Reset();
         }
     }
 
