@@ -18,14 +18,13 @@ internal sealed class AddinHost : IDisposable
 
     public AddinHost(object application = null)
     {
-        Settings.Reset();
         if (application != null)
         {
             Restart(application);
-            // Under Mono the module's first save of new settings empties the string ones (the
-            // add-in's reset fallback mends that at its first read): tests start from defaults.
-            Settings.Reset();
         }
+        // After the module's start: under Mono its first save of new settings empties the string
+        // ones (the add-in's reset fallback mends that at its first read).
+        Settings.Reset();
     }
 
     public AddinModule Module { get; private set; }

@@ -1,4 +1,4 @@
-using System.Linq;
+using System;
 using System.Windows.Forms;
 using AddinExpress.MSO;
 using Microsoft.Win32;
@@ -9,20 +9,27 @@ using Word = Microsoft.Office.Interop.Word;
 
 public class AddinTests
 {
+    /// <summary>
+    /// Runs the action, which must show the About dialog alone; tells whether it showed the licence view.
+    /// </summary>
+    private static bool AboutDialogShowsLicence(Action action)
+    {
+        var licenceShown = false;
+        var dialogs = AddinHost.WithDialogs(action, form =>
+        {
+            licenceShown = form.Controls["labelLicense"].Visible;
+            form.Close();
+        });
+        Assert.IsType<AboutDialog>(Assert.Single(dialogs));
+        return licenceShown;
+    }
+
     [Fact]
     public void AnUnlicensedStartShowsTheLicenceAndDisablesStoringLoginAndSettings()
     {
         using (var host = new AddinHost(new Word.Application("new.docx")))
         {
-            var licenceShown = false;
-            var dialogs = AddinHost.WithDialogs(host.Module.RaiseAddinInitialize, form =>
-            {
-                licenceShown = form.Controls["labelLicense"].Visible;
-                form.Close();
-            });
-
-            Assert.IsType<AboutDialog>(Assert.Single(dialogs));
-            Assert.True(licenceShown);
+            Assert.True(AboutDialogShowsLicence(host.Module.RaiseAddinInitialize));
             foreach (var name in new[] { "adxRibbonDropDownWebbaskets", "adxRibbonDropDownFileCabinets", "adxRibbonButtonArchive", "adxRibbonButtonLogin", "adxRibbonButtonSettings", "adxRibbonHomeButtonStore" })
             {
                 Assert.False(host.Control<ADXRibbonCustomControl>(name).Enabled, name);
@@ -36,15 +43,7 @@ public class AddinTests
     {
         using (var host = new AddinHost(new Word.Application("new.docx")))
         {
-            var licenceShown = true;
-            var dialogs = host.Click("adxRibbonButtonHelp", form =>
-            {
-                licenceShown = form.Controls["labelLicense"].Visible;
-                form.Close();
-            });
-
-            Assert.IsType<AboutDialog>(Assert.Single(dialogs));
-            Assert.False(licenceShown);
+            Assert.False(AboutDialogShowsLicence(() => host.Control<ADXRibbonButton>("adxRibbonButtonHelp").Click()));
         }
     }
 

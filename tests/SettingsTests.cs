@@ -1,7 +1,6 @@
 using System;
 using System.Resources;
 using System.Windows.Forms;
-using AddinExpress.MSO;
 using Microsoft.Win32;
 using OfficeConnect;
 using OfficeConnect.Settings;
@@ -12,17 +11,12 @@ public class SettingsTests
 {
     private const string PolicyKey = @"SOFTWARE\TelmeVio\OfficeConnect";
 
-    private static void OpenSettings(AddinHost host, params Action<Form>[] handlers)
-    {
-        host.Click("adxRibbonButtonSettings", handlers);
-    }
-
     [Fact]
     public void TheSettingsClickOpensTheDialogAndSavedValuesAreWhatTheSettingsRead()
     {
         using (var host = new AddinHost(new Word.Application("new.docx")))
         {
-            OpenSettings(host, form =>
+            host.Click("adxRibbonButtonSettings", form =>
             {
                 AddinHost.Find<TextBox>(form, "txtDocuwareServer").Text = "http://127.0.0.1:5081";
                 AddinHost.Find<TextBox>(form, "txtDocuwareOrganization").Text = "Demo";
@@ -55,7 +49,7 @@ public class SettingsTests
         {
             string message = null;
             var stayedOpen = false;
-            OpenSettings(host, form =>
+            host.Click("adxRibbonButtonSettings", form =>
             {
                 AddinHost.Find<TextBox>(form, "txtDocuwareOrganization").Text = "Demo";
                 AddinHost.Find<Button>(form, "btnSave").PerformClick();
@@ -93,7 +87,7 @@ public class SettingsTests
                 }
                 var setting = typeof(ApplicationSettings).GetProperty(name).GetValue(new ApplicationSettings());
                 var controlEnabled = true;
-                OpenSettings(host, form =>
+                host.Click("adxRibbonButtonSettings", form =>
                 {
                     controlEnabled = AddinHost.Find<Control>(form, controlName).Enabled;
                     form.DialogResult = DialogResult.Cancel;
