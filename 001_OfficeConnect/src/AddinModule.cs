@@ -213,8 +213,12 @@ namespace OfficeConnect
       }
 
       // Remember selected file cabinet and store dialog between sessions
-      var (_, fstGuid) = GetSelectedFileCabinetStoreDialog();
-      _appSettings.LastFileCabinet = fstGuid;
+      // Only when the drop-down was loaded; the first item, Store to web basket, is a choice too.
+      if (adxRibbonDropDownFileCabinets.Items.Count > 0)
+      {
+        var (_, fstGuid) = GetSelectedFileCabinetStoreDialog();
+        _appSettings.LastFileCabinet = fstGuid;
+      }
       _appSettings.SaveLocalSettings();
     }
 
