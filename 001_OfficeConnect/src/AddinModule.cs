@@ -560,7 +560,7 @@ namespace OfficeConnect
       {
         args += " " + URLArgs;
       }
-      var proc = Process.Start(Path.Combine(webInfusionDirectory, "WebInfusion.exe"), args);
+      using var proc = Process.Start(Path.Combine(webInfusionDirectory, "WebInfusion.exe"), args);
       proc.WaitForExit(int.MaxValue);
 
       var exitCode = proc.ExitCode;

@@ -39,14 +39,14 @@ namespace OfficeConnect
 
             // Called directly because setting checkSaveCopy.Checked above raises no event when the
             // value matches the designer default. It also clears a loaded ShowSaveAsDialog value
-            // when saving a copy is off.
+            // when saving a copy is off and no policy sets it.
             SaveCopyCheckedChanged();
 
             //Use the initial index to detect a change of the default store format
             _initialStoreFormatIndex = comboDefaultStoreFormat.SelectedIndex;
 
-            // Runs last because SaveCopyCheckedChanged sets checkShowSaveAsDialog.Enabled, which
-            // would otherwise undo a policy lock applied here.
+            // Runs last; SaveCopyCheckedChanged leaves a policy-locked checkShowSaveAsDialog as it
+            // is.
             SetControlsAccessibility();
         }
 
@@ -191,6 +191,12 @@ namespace OfficeConnect
 
         private void SaveCopyCheckedChanged()
         {
+            // A policy lock keeps the Save As dialog option as the policy sets it.
+            if (_appSettings.ShowSaveAsDialog.FromPolicy)
+            {
+                return;
+            }
+
             // Showing the Save As dialog only applies when a local copy is saved.
             checkShowSaveAsDialog.Enabled = checkSaveCopy.Checked;
 
