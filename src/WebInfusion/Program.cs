@@ -2,6 +2,7 @@ using Telmevio.Common;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using OfficeConnect;
+using OfficeConnect.Common;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -22,20 +23,20 @@ namespace WebInfusion
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // Accepts two or three arguments: encoded template info, run mode, and optionally a
+            // Accepts two or three arguments: the Base64 URI, the document id, and optionally a
             // serialized document with pre-filled fields. Any other count exits with code 2 before
             // a dialog is created.
             if (args.Length < 2 || args.Length > 3)
             {
                 MessageBox.Show("Invalid arguments", "OfficeConnect", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Environment.ExitCode = 2;
+                Environment.ExitCode = (int)ResultType.Error;
                 return;
             }
 
             try
             {
-                var templateInfo = args[0].FromBase64();
-                var runMode = Convert.ToInt32(args[1]);
+                var requestUri = args[0].FromBase64();
+                var docId = Convert.ToInt32(args[1]);
 
                 StoreViewDocument storeViewDoc = null;
                 // Without a third argument the dialog gets a null Document.
@@ -44,18 +45,18 @@ namespace WebInfusion
                     storeViewDoc = StoreViewDocument.DeserializeDocument(args[2]);
                 }
 
-                using (var dialog = new StoreViewDialog(runMode) {  Document = storeViewDoc })
+                using (var dialog = new StoreViewDialog(docId) {  Document = storeViewDoc })
                 {
                     // The dialog's result becomes the process exit code, so callers read the
                     // outcome from the exit status. Exit code 2 also marks argument or startup
                     // failures.
-                    Environment.ExitCode = (int)dialog.Show(templateInfo);
+                    Environment.ExitCode = (int)dialog.Show(requestUri);
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "OfficeConnect", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Environment.ExitCode = 2;
+                Environment.ExitCode = (int)ResultType.Error;
 
             }
 
