@@ -216,8 +216,8 @@ namespace OfficeConnect
       // Only when the drop-down was loaded; the first item, Store to web basket, is a choice too.
       if (adxRibbonDropDownFileCabinets.Items.Count > 0)
       {
-        var (_, fstGuid) = GetSelectedFileCabinetStoreDialog();
-        _appSettings.LastFileCabinet = fstGuid;
+        var (_, storeDialogGuid) = GetSelectedFileCabinetStoreDialog();
+        _appSettings.LastFileCabinet = storeDialogGuid;
       }
       _appSettings.SaveLocalSettings();
     }
@@ -681,7 +681,7 @@ namespace OfficeConnect
       StoreFormat alternateStoreFormat;
       try
       {
-        defaultStoreFormat = (StoreFormat)_appSettings.DefaultStoreFormat;
+        defaultStoreFormat = _appSettings.DefaultStoreFormat;
         alternateStoreFormat = defaultStoreFormat == StoreFormat.Native ? StoreFormat.Pdf : StoreFormat.Native;
       }
       catch

@@ -40,9 +40,9 @@ namespace OfficeConnect.Settings
             Value = value;
         }
 
-        public static implicit operator T(ApplicationSetting<T> arg1)
+        public static implicit operator T(ApplicationSetting<T> setting)
         {
-            return arg1.Value;
+            return setting.Value;
         }
 
         public static implicit operator ApplicationSetting<T>(T value)

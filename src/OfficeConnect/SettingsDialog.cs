@@ -32,8 +32,8 @@ namespace OfficeConnect
             checkSaveCopy.Checked = _appSettings.SaveCopyInMyDocuments;
             checkShowSaveAsDialog.Checked = _appSettings.ShowSaveAsDialog;
 
-            promptCloseDocumentAfterStoring.Value = (PromptBehavior)_appSettings.CloseDocumentAfterStore;
-            promptSavePendingChanges.Value = (PromptBehavior)_appSettings.AutoSaveDocument;
+            promptCloseDocumentAfterStoring.Value = _appSettings.CloseDocumentAfterStore;
+            promptSavePendingChanges.Value = _appSettings.AutoSaveDocument;
 
             checkAutoConnectOnStartup.Checked = _appSettings.AutoConnectOnStartup;
 
@@ -96,7 +96,7 @@ namespace OfficeConnect
             try
             {
                 // The stored value may fail to convert. Native is kept then.
-                defaultStoreFormat = (StoreFormat)_appSettings.DefaultStoreFormat;
+                defaultStoreFormat = _appSettings.DefaultStoreFormat;
             }
             catch
             {

@@ -60,8 +60,8 @@ namespace OfficeConnect
             {
                 // The user data folder is per user under LocalApplicationData. Creating the
                 // environment runs only on the first Shown.
-                CoreWebView2Environment we2 = await CoreWebView2Environment.CreateAsync(null, GetDirectoryPath(), null);
-                await Browser.EnsureCoreWebView2Async(we2);
+                CoreWebView2Environment environment = await CoreWebView2Environment.CreateAsync(null, GetDirectoryPath(), null);
+                await Browser.EnsureCoreWebView2Async(environment);
                 Browser.CoreWebView2.ContentLoading += OnWebBrowserContentLoading;
                 Browser.CoreWebView2.NavigationStarting += OnWebBrowserNavigationStarting;
                 Browser.CoreWebView2.Settings.AreHostObjectsAllowed = true;
@@ -70,7 +70,7 @@ namespace OfficeConnect
                 Browser.CoreWebView2.Settings.IsWebMessageEnabled = true;
                 // The host object is registered under the class name. Page script reaches the
                 // public methods through chrome.webview.hostObjects.StoreViewDialog.
-                Browser.CoreWebView2.AddHostObjectToScript(this.GetType().Name, (StoreViewDialog)this);
+                Browser.CoreWebView2.AddHostObjectToScript(this.GetType().Name, this);
             }
             if (_uri != null)
             {
@@ -283,8 +283,7 @@ namespace OfficeConnect
 
                 // The page gets the merged document as JSON text. Any failure above returns null
                 // instead.
-                string json = Newtonsoft.Json.JsonConvert.SerializeObject(tjDocument);
-                return json;
+                return Newtonsoft.Json.JsonConvert.SerializeObject(tjDocument);
             }
             catch (Exception)
             {

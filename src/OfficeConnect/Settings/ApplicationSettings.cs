@@ -242,10 +242,9 @@ namespace OfficeConnect.Settings
             // value.
             try
             {
-                string keyPath = REGISTRY_BASE_KEY;
                 // OpenSubKey returns null when the key is absent, which is the normal case without
                 // policy.
-                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(keyPath, false))
+                using (RegistryKey key = Registry.CurrentUser.OpenSubKey(REGISTRY_BASE_KEY, false))
                 {
                     // ist der Schlüssel auf dem PC vorhanden?
                     if (key != null)
@@ -276,14 +275,14 @@ namespace OfficeConnect.Settings
                         }
                         else
                         {
-                            AddinModule.Log.Debug("Value of key is null. " + keyPath);
+                            AddinModule.Log.Debug("Value of key is null. " + REGISTRY_BASE_KEY);
                         }
 
                         key.Close();
                     }
                     else
                     {
-                        AddinModule.Log.Debug("Registry Key not found. " + keyPath);
+                        AddinModule.Log.Debug("Registry Key not found. " + REGISTRY_BASE_KEY);
                     }
                 }
                 returnValue.Value = localValue;
